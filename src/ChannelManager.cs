@@ -115,6 +115,7 @@ namespace RSSReader
             //edit chanenl
             Form editChannel=new AddClass(1,(int)ChannelList[listBox_ChannelList.SelectedIndex],listBox_ChannelList.Text);
             editChannel.ShowDialog();
+            GetList();
         }
 
         private void button_Edit_Click(object sender, System.EventArgs e)
@@ -122,6 +123,7 @@ namespace RSSReader
             //Edit rss
             Form editRss=new AddChannel(1,(int)RssIdList[listBox_RssList.SelectedIndex]);
             editRss.ShowDialog();
+            GetList();
         }
 
         #region Windows 窗体设计器生成的代码

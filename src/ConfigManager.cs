@@ -1,3 +1,5 @@
+using System.Configuration;
+
 namespace RSSReader
 {
 	/// <summary>
@@ -7,6 +9,20 @@ namespace RSSReader
 	{
 		public ConfigManager()
 		{
+		}
+		/// <summary>
+		/// 程序启动时是否自动更新，保存在RSSReader.exe.config的AutoUpdate设置里
+		/// </summary>
+		public static bool AutoUpdate
+		{
+			get{return bool.Parse(ConfigurationManager.AppSettings["AutoUpdate"]);}
+			set
+			{
+				Configuration config=ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+				config.AppSettings.Settings["AutoUpdate"].Value=value.ToString();
+				config.Save();
+				ConfigurationManager.RefreshSection("appSettings");
+			}
 		}
 	}
 }

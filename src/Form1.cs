@@ -27,6 +27,13 @@ namespace RSSReader
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			radioButton1.Checked=ConfigManager.AutoUpdate;
+			radioButton2.Checked=!radioButton1.Checked;
+		}
+		private void button_OK_Click(object sender, System.EventArgs e)
+		{
+			ConfigManager.AutoUpdate=radioButton1.Checked;
+			Close();
 		}
 		#region Windows Form Designer generated code
 		/// <summary>
@@ -87,6 +94,7 @@ namespace RSSReader
 			this.button_OK.Style = DevComponents.DotNetBar.eDotNetBarStyle.Office2003;
 			this.button_OK.TabIndex = 4;
 			this.button_OK.Text = "确定(&O)";
+			this.button_OK.Click += new System.EventHandler(this.button_OK_Click);
 			// 
 			// Form1
 			// 

@@ -203,7 +203,7 @@ NavigateBarEvent.LoadingMethod(rssId);}
 					rssEntity.RssLink=t_link;
 					rssEntity.RssTitle=t_title;
 					rssList.Add(rssEntity);
-					if(i>=maxNum)
+					if(i>=maxNum-1)
 					{
 						break;
 					}		
