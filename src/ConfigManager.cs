@@ -11,18 +11,21 @@ namespace RSSReader
 		{
 		}
 		/// <summary>
-		/// 程序启动时是否自动更新，保存在RSSReader.exe.config的AutoUpdate设置里
+		/// 程序启动时是否自动更新，保存在RSSReader.exe.config的AutoUpdate设置里，每次都从文件读
 		/// </summary>
 		public static bool AutoUpdate
 		{
-			get{return bool.Parse(ConfigurationManager.AppSettings["AutoUpdate"]);}
+			get{return bool.Parse(OpenConfig().AppSettings.Settings["AutoUpdate"].Value);}
 			set
 			{
-				Configuration config=ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+				Configuration config=OpenConfig();
 				config.AppSettings.Settings["AutoUpdate"].Value=value.ToString();
 				config.Save();
-				ConfigurationManager.RefreshSection("appSettings");
 			}
+		}
+		private static Configuration OpenConfig()
+		{
+			return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 		}
 	}
 }

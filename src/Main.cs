@@ -122,7 +122,8 @@ namespace RSSReader
 
 		private void button_Search_Click(object sender, System.EventArgs e)
 		{
-			ShowPage("search", textBox_Search.Text, SearchManager.GetSearchString() + textBox_Search.Text);
+			string url = SearchManager.GetSearchString() + textBox_Search.Text;
+			ShowPage(url, textBox_Search.Text, url);
 		}
 		private void menu_Style_Click(object sender, System.EventArgs e)
 		{
