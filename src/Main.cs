@@ -142,10 +142,6 @@ namespace RSSReader
 		{
 			new BackUpManager(false).ShowDialog(this);
 		}
-		private void menu_Exit_Click(object sender, System.EventArgs e)
-		{
-			Close();
-		}
 		private void menu_AddClass_Click(object sender, System.EventArgs e)
 		{
 			new AddClass(0, 0, "").ShowDialog(this);
@@ -182,7 +178,6 @@ namespace RSSReader
 			// 
 			this.menu_File.DropDownItems.Add("导入订阅(&I)...", null, new System.EventHandler(this.menu_Input_Click));
 			this.menu_File.DropDownItems.Add("导出订阅(&E)...", null, new System.EventHandler(this.menu_Output_Click));
-			this.menu_File.DropDownItems.Add("退出(&X)", null, new System.EventHandler(this.menu_Exit_Click));
 			this.menu_Channel.DropDownItems.Add("新建栏目(&N)...", null, new System.EventHandler(this.menu_AddClass_Click));
 			this.menu_Channel.DropDownItems.Add("添加频道(&A)...", null, new System.EventHandler(this.menu_AddChannel_Click));
 			this.menu_Channel.DropDownItems.Add("频道管理(&M)...", null, new System.EventHandler(this.menu_Manager_Click));
