@@ -244,6 +244,7 @@ namespace RSSReader
 			{
 				WebRequest rssRequest=WebRequest.Create(rssUrl);
 				WebResponse rssResponse=rssRequest.GetResponse();
+				rssResponse.Close();
 			}
 			catch
 			{return false;}

@@ -153,6 +153,7 @@ NavigateBarEvent.LoadingMethod(rssId);}
 				XmlDocument xml=new XmlDocument();
 				xml.XmlResolver=null;
 				xml.Load(stream);
+				rssResponse.Close();
 				//分析RSS                
 				XmlNodeList item=xml.SelectNodes("rss/channel/item");
 				XmlNode node;                

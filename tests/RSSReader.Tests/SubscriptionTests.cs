@@ -1,3 +1,4 @@
+using System.IO;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
@@ -51,9 +52,10 @@ namespace RSSReader.Tests
 		{
 			using (FeedServer server = new FeedServer(FeedServer.Items(1)))
 			{
-				Ui.Subscriptions(Ui.Channel(1, "News"), Ui.Channel(2, "Tech"));
+				Ui.Subscriptions(Ui.Channel(1, "News"), Ui.Channel(2, "Tech"), Ui.Feed(11, 1, "Daily", server.Url), Ui.Feed(12, 1, "Weekly", server.Url));
 				Main main = Ui.Start();
-				StringBuilder bad = null, good = null, empty = null;
+				StringBuilder bad = null, empty = null;
+				StringBuilder[] good = new StringBuilder[3];
 				Ui.OnNextForm(delegate(Form dialog)
 				{
 					Ui.Field<ComboBox>(dialog, "comboBox_Channel").SelectedIndex = 1;
@@ -61,8 +63,12 @@ namespace RSSReader.Tests
 					bad = Ui.Answer(DialogResult.Yes);
 					Ui.Click(dialog, "button_ValidUrl");
 					Ui.Type(dialog, "textInput_Rss", server.Url);
-					good = Ui.Answer(DialogResult.OK);
-					Ui.Click(dialog, "button_ValidUrl");
+					// Each response is closed, so validating again does not wait for one of the site's two connections.
+					for (int i = 0; i < good.Length; i++)
+					{
+						good[i] = Ui.Answer(DialogResult.OK);
+						Ui.Click(dialog, "button_ValidUrl");
+					}
 					empty = Ui.Answer(DialogResult.OK);
 					Ui.Click(dialog, "button_OK");
 					Ui.Type(dialog, "textInput_Name", "Code");
@@ -70,13 +76,20 @@ namespace RSSReader.Tests
 				});
 				Ui.Menu(main, "menu_Channel", "添加频道(&A)...");
 				Assert.Equal("该Rss地址可能不是一个有效的RSS地址.", bad.ToString());
-				Assert.Equal("该RSS地址可用", good.ToString());
+				Assert.All(good, answer => Assert.Equal("该RSS地址可用", answer.ToString()));
 				Assert.Equal("信息填写不完全，请检查.", empty.ToString());
-				Assert.Equal("News:Tech:[Code]", Ui.Bar(main));
+				Assert.Equal("News:[Daily][Weekly]Tech:[Code]", Ui.Bar(main));
 				main.Close();
 				main = Ui.Start();
-				Assert.Equal("News:Tech:[Code]", Ui.Bar(main));
-				Assert.Equal(server.Url, RssSource.GetRssLinkById(((Rss)new RssSource().RssList[0]).RssId));
+				Assert.Equal("News:[Daily][Weekly]Tech:[Code]", Ui.Bar(main));
+				Assert.Equal(server.Url, RssSource.GetRssLinkById(((Rss)new RssSource().RssList[2]).RssId));
+				// Read in a row from the same site, each feed's page holds its entry.
+				foreach (Rss feed in new RssSource().RssList)
+				{
+					Ui.ClickFeed(main, feed.RssTitle);
+					Assert.True(Ui.WaitFor(() => Ui.Page(main, feed.RssId.ToString()) != null));
+					Assert.Contains(">Item 1</a>", File.ReadAllText("temp/" + feed.RssId + ".html"));
+				}
 				main.Close();
 			}
 		}

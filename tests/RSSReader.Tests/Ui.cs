@@ -191,6 +191,8 @@ namespace RSSReader.Tests
 						Interlocked.Increment(ref Requests);
 						byte[] body = Encoding.UTF8.GetBytes(xml);
 						context.Response.ContentType = "text/xml";
+						// Sent with its length, as most servers do: Mono then frees the connection only when the response is closed.
+						context.Response.ContentLength64 = body.Length;
 						context.Response.OutputStream.Write(body, 0, body.Length);
 						context.Response.Close();
 					}
