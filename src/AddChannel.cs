@@ -281,6 +281,11 @@ namespace RSSReader
 		{
 			textInput_Name.InfoText=RssSource.GetRssTitleById(this._id);
 			textInput_Rss.InfoText=RssSource.GetRssLinkById(this._id);
+			//选中该RSS所在的栏目
+			ArrayList rssList=new RssSource().RssList;
+			for(int i=0;i<rssList.Count;i++)
+				if(((Rss)rssList[i]).RssId==this._id)
+					comboBox_Channel.SelectedIndex=RssSource.GetAllChannelList().IndexOf(RssSource.GetChannelList(((Rss)rssList[i]).RssChannel)[0]);
 		}
        /// <summary>
 		/// 验证RSS地址

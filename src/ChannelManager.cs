@@ -101,7 +101,7 @@ namespace RSSReader
         private void button_RssDel_Click(object sender, System.EventArgs e)
         {
             //delete rss channel
-            if(MessageBox.Show("您确定删除频道'"+listBox_RssList.Text+"'?","提示",MessageBoxButtons.YesNo)==DialogResult.Yes)
+            if(MessageBox.Show("您确定删除频道'"+listBox_RssList.Text+"'?","提示",MessageBoxButtons.YesNo)==DialogResult.Yes&&listBox_RssList.SelectedIndex>=0)
             {
                 // The feed row index maps to the feed id through RssIdList.
                 RssSource.DeleteRss((int)RssIdList[listBox_RssList.SelectedIndex]);
@@ -113,6 +113,8 @@ namespace RSSReader
         private void button_ChannelEdit_Click(object sender, System.EventArgs e)
         {
             //edit chanenl
+            if(listBox_ChannelList.SelectedIndex<0)
+                return;
             Form editChannel=new AddClass(1,(int)ChannelList[listBox_ChannelList.SelectedIndex],listBox_ChannelList.Text);
             editChannel.ShowDialog();
             GetList();
@@ -121,6 +123,8 @@ namespace RSSReader
         private void button_Edit_Click(object sender, System.EventArgs e)
         {
             //Edit rss
+            if(listBox_RssList.SelectedIndex<0)
+                return;
             Form editRss=new AddChannel(1,(int)RssIdList[listBox_RssList.SelectedIndex]);
             editRss.ShowDialog();
             GetList();

@@ -152,8 +152,8 @@ NavigateBarEvent.LoadingMethod(rssId);}
 				Stream stream=rssResponse.GetResponseStream();
 				XmlDocument xml=new XmlDocument();
 				xml.XmlResolver=null;
-				xml.Load(stream);
-				rssResponse.Close();
+				try{xml.Load(stream);}
+				finally{rssResponse.Close();}
 				//分析RSS                
 				XmlNodeList item=xml.SelectNodes("rss/channel/item");
 				XmlNode node;                

@@ -26,7 +26,7 @@ namespace RSSReader
 		}
 		public int ChannelCount
 		{
-			get{return _ChannelCount;}
+			get{return _ChannelList.Count;}
 		}
 		
 		private static int _RssCount;
@@ -38,7 +38,7 @@ namespace RSSReader
 		}
 		public int RssCount
 		{
-			get{return _RssCount;}
+			get{return _RssList.Count;}
 		}
 		public static ArrayList GetChannelList(int channelId)
 		{

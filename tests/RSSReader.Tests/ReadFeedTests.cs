@@ -40,20 +40,33 @@ namespace RSSReader.Tests
 		}
 
 		[Fact]
-		public void UnreachableFeedGivesRedMessagePageAndIsTriedAgain()
+		public void UnreachableFeedOrPageThatIsNoFeedGivesRedMessagePageAndIsTriedAgain()
 		{
 			string url = "http://127.0.0.1:" + Ui.FreePort() + "/rss.xml";
-			Ui.Subscriptions(Ui.Channel(1, "News"), Ui.Feed(12, 1, "Gone", url));
-			Main main = Ui.Start();
-			Ui.ClickFeed(main, "Gone");
-			Assert.True(Ui.WaitFor(() => Ui.Page(main, "12") != null));
+			using (FeedServer server = new FeedServer("<html><body><p>Not a feed</body></html>"))
+			{
+				Ui.Subscriptions(Ui.Channel(1, "News"), Ui.Feed(12, 1, "Gone", url), Ui.Feed(13, 1, "Page", server.Url));
+				Main main = Ui.Start();
+				Ui.ClickFeed(main, "Gone");
+				Assert.True(Ui.WaitFor(() => Ui.Page(main, "12") != null));
 
-			string page = File.ReadAllText("temp/12.html");
-			Assert.Contains("<font color=#FF0000>", page);
-			Assert.Contains("<a href='" + url + "'>" + url + "</a>", page);
-			// The failed fetch cleared the mark, so the next click fetches again.
-			Assert.False(RssSource.GetUpdateStatuById(12));
-			main.Close();
+				string page = File.ReadAllText("temp/12.html");
+				Assert.Contains("<font color=#FF0000>", page);
+				Assert.Contains("<a href='" + url + "'>" + url + "</a>", page);
+				// The failed fetch cleared the mark, so the next click fetches again.
+				Assert.False(RssSource.GetUpdateStatuById(12));
+
+				// A page that fails to parse frees its connection too, so a third try still reaches the site.
+				for (int i = 1; i <= 3; i++)
+				{
+					File.Delete("temp/13.html");
+					Ui.ClickFeed(main, "Page");
+					Assert.True(Ui.WaitFor(() => File.Exists("temp/13.html")));
+					Assert.Equal(i, server.Requests);
+				}
+				Assert.Contains("<font color=#FF0000>", File.ReadAllText("temp/13.html"));
+				main.Close();
+			}
 		}
 	}
 }

@@ -126,37 +126,64 @@ namespace RSSReader.Tests
 		}
 
 		[Fact]
+		public void ManagerButtonsDoNothingWhenTheirListIsEmpty()
+		{
+			Ui.Subscriptions(Ui.Channel(1, "Empty"));
+			Main main = Ui.Start();
+			string asked = null;
+			Ui.OnNextForm(delegate(Form manager)
+			{
+				Ui.Click(manager, "button_Edit");
+				StringBuilder answer = Ui.Answer(DialogResult.Yes);
+				Ui.Click(manager, "button_RssDel");
+				asked = answer.ToString();
+				Ui.Answer(DialogResult.Yes);
+				Ui.Click(manager, "button_ChannelDel");
+				Ui.Click(manager, "button_ChannelEdit");
+				manager.Close();
+			});
+			Ui.Menu(main, "menu_Channel", "频道管理(&M)...");
+			Assert.Equal("您确定删除频道''?", asked);
+			Assert.Equal("", Ui.Bar(main));
+			main.Close();
+		}
+
+		[Fact]
 		public void ManagerEditsThenDeletesFeed()
 		{
 			Ui.Subscriptions(Ui.Channel(1, "News"), Ui.Channel(2, "Tech"),
-				Ui.Feed(11, 1, "Daily", "http://127.0.0.1/a"), Ui.Feed(12, 1, "Weekly", "http://127.0.0.1/b"));
+				Ui.Feed(11, 2, "Daily", "http://127.0.0.1/a"), Ui.Feed(12, 1, "Weekly", "http://127.0.0.1/b"));
 			Main main = Ui.Start();
-			string edited = null, bar = null;
+			string shown = null, edited = null, bar = null;
 			Ui.OnNextForm(delegate(Form manager)
 			{
 				Ui.OnNextForm(delegate(Form edit)
 				{
-					Ui.Field<ComboBox>(edit, "comboBox_Channel").SelectedIndex = 1;
+					ComboBox channel = Ui.Field<ComboBox>(edit, "comboBox_Channel");
+					shown = channel.Text;
+					channel.SelectedIndex = 0;
 					Ui.Type(edit, "textInput_Rss", "http://127.0.0.1/new");
 					Ui.Type(edit, "textInput_Name", "Monthly");
 					Ui.Click(edit, "button_OK");
 				});
+				Ui.Field<ListBox>(manager, "listBox_ChannelList").SelectedIndex = 1;
 				Ui.Click(manager, "button_Edit");
 				bar = Ui.Bar(main);
 				ListBox feeds = Ui.Field<ListBox>(manager, "listBox_RssList");
-				edited = string.Join(",", new object[] { feeds.Items[0] });
+				edited = string.Join(",", new object[] { feeds.Items[0], feeds.Items[1] });
 				Ui.Answer(DialogResult.Yes);
 				Ui.Click(manager, "button_RssDel");
 				manager.Close();
 			});
 			Ui.Menu(main, "menu_Channel", "频道管理(&M)...");
-			// Daily moved to Tech as Monthly; then Weekly, the one left in News, was deleted.
-			Assert.Equal("News:[Weekly]Tech:[Monthly]", bar);
-			Assert.Equal("Weekly", edited);
-			Assert.Equal("News:Tech:[Monthly]", Ui.Bar(main));
+			// The edit opened on Daily's own category, Tech; Daily moved to News as Monthly; then Weekly was deleted.
+			Assert.Equal("Tech", shown);
+			Assert.Equal("News:[Weekly][Monthly]Tech:", bar);
+			Assert.Equal("Weekly,Monthly", edited);
+			Assert.Equal("News:[Monthly]Tech:", Ui.Bar(main));
 			Assert.Equal("http://127.0.0.1/new", RssSource.GetRssLinkById(11));
 			main.Close();
-			Assert.Equal("News:Tech:[Monthly]", Ui.Bar(Ui.Start()));
+			Assert.Equal("News:[Monthly]Tech:", Ui.Bar(Ui.Start()));
 		}
 	}
 }
