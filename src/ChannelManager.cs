@@ -27,7 +27,7 @@ namespace RSSReader
         /// Parallel to listBox_ChannelList.Items: entry i is the ChannelId of the channel shown in
         /// row i. GetList fills both together, so they must stay in the same order.
         /// </summary>
-        private ArrayList ChannelList=new ArrayList();
+        private ArrayList ChannelIdList=new ArrayList();
         /// <summary>
         /// Same rule for listBox_RssList: entry i is the RssId of the feed shown in row i.
         /// </summary>
@@ -51,12 +51,12 @@ namespace RSSReader
             listBox_ChannelList.Items.Clear();
             listBox_RssList.Items.Clear();
             RssIdList.Clear();
-            ChannelList.Clear();
+            ChannelIdList.Clear();
             ArrayList channelList=RssSource.GetAllChannelList();
             for(int i=0;i<channelList.Count;i++)
             {
                 listBox_ChannelList.Items.Add(((RssChannel)channelList[i]).ChannelName);
-                ChannelList.Add(((RssChannel)channelList[i]).ChannelId);
+                ChannelIdList.Add(((RssChannel)channelList[i]).ChannelId);
             }
             if(listBox_ChannelList.Items.Count>=1)//set default selected item
             {
@@ -71,9 +71,9 @@ namespace RSSReader
         {
             listBox_RssList.Items.Clear();
             RssIdList.Clear();
-            // The selected row picks the id from ChannelList. This only works while that list
+            // The selected row picks the id from ChannelIdList. This only works while that list
             // matches the list box order.
-            ArrayList rssList=RssSource.GetRssListByChannelId((int)ChannelList[listBox_ChannelList.SelectedIndex]);
+            ArrayList rssList=RssSource.GetRssListByChannelId((int)ChannelIdList[listBox_ChannelList.SelectedIndex]);
             for(int i=0;i<rssList.Count;i++)
             {
                  listBox_RssList.Items.Add(((Rss)rssList[i]).RssTitle);
@@ -115,7 +115,7 @@ namespace RSSReader
             //edit chanenl
             if(listBox_ChannelList.SelectedIndex<0)
                 return;
-            Form editChannel=new AddClass(1,(int)ChannelList[listBox_ChannelList.SelectedIndex],listBox_ChannelList.Text);
+            Form editChannel=new AddClass(1,(int)ChannelIdList[listBox_ChannelList.SelectedIndex],listBox_ChannelList.Text);
             editChannel.ShowDialog();
             GetList();
         }
