@@ -262,7 +262,6 @@ namespace RSSReader
 			rssEntity.RssLink=rssUrl;
 			rssEntity.RssTitle=rssTitle;
 			rssEntity.RssChannel=RssSource.GetChannelIdByName(comboBox_Channel.Text);
-			string s=comboBox_Channel.Text;
 			RssSource.AddRss(rssEntity);
 		}
 		private void ModifyRss(string rssUrl,string rssTitle)

@@ -183,7 +183,7 @@ namespace RSSReader
             // 
             // button_ChannelDel
             // 
-            this.button_ChannelDel.Image = ((System.Drawing.Image)(Resource1.DeleteHS));
+            this.button_ChannelDel.Image = Resource1.DeleteHS;
             this.button_ChannelDel.Location = new System.Drawing.Point(126, 96);
             this.button_ChannelDel.Name = "button_ChannelDel";
             this.button_ChannelDel.Size = new System.Drawing.Size(25, 23);
@@ -193,7 +193,7 @@ namespace RSSReader
             // 
             // button_ChannelEdit
             // 
-            this.button_ChannelEdit.Image = ((System.Drawing.Image)(Resource1.EditInformationHS));
+            this.button_ChannelEdit.Image = Resource1.EditInformationHS;
             this.button_ChannelEdit.Location = new System.Drawing.Point(126, 170);
             this.button_ChannelEdit.Name = "button_ChannelEdit";
             this.button_ChannelEdit.Size = new System.Drawing.Size(25, 23);
@@ -203,7 +203,7 @@ namespace RSSReader
             // 
             // button_Edit
             // 
-            this.button_Edit.Image = ((System.Drawing.Image)(Resource1.EditInformationHS));
+            this.button_Edit.Image = Resource1.EditInformationHS;
             this.button_Edit.Location = new System.Drawing.Point(362, 170);
             this.button_Edit.Name = "button_Edit";
             this.button_Edit.Size = new System.Drawing.Size(25, 23);
@@ -213,7 +213,7 @@ namespace RSSReader
             // 
             // button_RssDel
             // 
-            this.button_RssDel.Image = ((System.Drawing.Image)(Resource1.DeleteHS));
+            this.button_RssDel.Image = Resource1.DeleteHS;
             this.button_RssDel.Location = new System.Drawing.Point(362, 96);
             this.button_RssDel.Name = "button_RssDel";
             this.button_RssDel.Size = new System.Drawing.Size(25, 23);

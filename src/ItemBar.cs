@@ -42,7 +42,7 @@ namespace RSSReader
 						continue;
 					DevComponents.DotNetBar.ButtonItem item1_1 = GetButtonItem();
 					item1_1.Text = ((Rss)rssList[j]).RssTitle ;
-					item1_1.Image = (System.Drawing.Image)Resource1.rss;
+					item1_1.Image = Resource1.rss;
 					item1.SubItems.Add(item1_1);
 					
 					// The button Name carries the RssId as text. buttonItem_Click passes it on, so

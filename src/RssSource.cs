@@ -167,7 +167,7 @@ namespace RSSReader
 			for(int i=0;i<_RssList.Count;i++)
 			{
 				if(((Rss)_RssList[i]).RssChannel==channelId)
-					tempRssList.Add((Rss)_RssList[i]);
+					tempRssList.Add(_RssList[i]);
 			}
 			return tempRssList;
 		}
