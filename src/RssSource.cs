@@ -29,8 +29,6 @@ namespace RSSReader
 			get{return _ChannelList.Count;}
 		}
 		
-		private static int _RssCount;
-		private static int _ChannelCount;
 		public ArrayList RssList
 		{
 			get{return _RssList;}
